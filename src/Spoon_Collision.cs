@@ -76,9 +76,7 @@ public class Spoon_Collision : MonoBehaviour {
 
 		//Calista
 		if(LoadLevel.Calista) {
-			// The Calista branch checks touches by the heart mask's name but fades the flower
-			// mask.
-			if(other.gameObject.name == maskObj_heart.name) {
+			if(other.gameObject.name == maskObj_flower.name) {
 				count++;
 				Spa_Control.MaskOpacity(maskObj_flower, fromToFade.x + (count * unitOpacity), 0.5f);
 				Audio();
