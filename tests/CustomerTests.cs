@@ -1,30 +1,47 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// The stand-in's scene is static, as Unity's is, so tests run one at a time.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class CustomerTests {
-	static int Flags() {
-		int set = 0;
-		foreach(bool flag in new[] { LoadLevel.Alicia, LoadLevel.Calista, LoadLevel.Bradley, LoadLevel.Daniel, LoadLevel.Fred, LoadLevel.Hina }) {
-			set += flag ? 1 : 0;
-		}
-		return set;
+	static string Customer() {
+		return string.Join(",", Game.Flags().Where(flag => (bool)flag.GetValue(null)).Select(flag => flag.Name));
 	}
 
 	[Fact]
-	public void AwakeChoosesOneCustomerAndALaterAwakeKeepsIt() {
-		Engine.Reset();
-		LoadLevel.Alicia = LoadLevel.Calista = LoadLevel.Bradley = LoadLevel.Daniel = LoadLevel.Fred = LoadLevel.Hina = false;
-		new GameObject("GM").AddComponent<LoadLevel>();
-		Engine.Frame();
-		Assert.Equal(1, Flags());
-		bool[] chosen = { LoadLevel.Alicia, LoadLevel.Calista, LoadLevel.Bradley, LoadLevel.Daniel, LoadLevel.Fred, LoadLevel.Hina };
-		for(int i = 0; i < 20; i++) {
-			new GameObject("again").AddComponent<LoadLevel>();
-			Engine.Frame();
-		}
-		Assert.Equal(chosen, new[] { LoadLevel.Alicia, LoadLevel.Calista, LoadLevel.Bradley, LoadLevel.Daniel, LoadLevel.Fred, LoadLevel.Hina });
+	public void OneCustomerIsChosenAtTheStartAndStaysIntoBaking() {
+		Game.Start(null);
+		string chosen = Customer();
+		Assert.Single(chosen.Split(','));
+		Game.PlayTo("toppings");
+		Assert.Equal("Baking", Application.loadedLevelName);
+		Assert.Equal(chosen, Customer());
+	}
+
+	[Theory]
+	[InlineData("Alicia")]
+	[InlineData("Calista")]
+	[InlineData("Bradley")]
+	[InlineData("Daniel")]
+	[InlineData("Fred")]
+	[InlineData("Hina")]
+	public void TheWholeGameEndsWithReplayForEveryCustomer(string customer) {
+		Game.Start(customer);
+		Game.PlayTo("eat");
+		Assert.Equal(0, Game.Scale("btnReplay").x);
+		Game.Do("touch eater mold/heart", "touch eater mold/flower", "touch eater mold/spare", "touch eater mold/star", "touch eater mold/circle", "touch eater mold/triangle", "wait 5.1");
+		Assert.Equal(0.6f, Game.Scale("btnReplay").x);
+		Assert.Equal(customer, Customer());
+	}
+}
+
+public class CommandTests {
+	[Fact]
+	public void OnlyObjectsThatAreThereActiveAndWithTheirColliderOnTakeInput() {
+		Game.Start("Alicia");
+		Assert.Equal("there is no cake\n", Game.Do("click cake"));
+		Assert.Equal("btn2 can't be clicked now\n", Game.Do("click btn2"));
+		Assert.Null(Game.State("btn2"));
+		Assert.Equal("whisk can't be touched now\n", Game.Do("touch whisk mask1"));
+		Assert.StartsWith("commands:", Game.Do("wait soon"));
 	}
 }
