@@ -24,12 +24,20 @@ public static class Play {
 		Application.LoadLevel("First");
 		Engine.Frame();
 		Engine.Frame();
+		return "scene First\n" + (Customer() == "" ? "" : "customer " + Customer() + "\n");
+	}
+
+	/// <summary>
+	/// The names of the LoadLevel flags that are set, joined by commas.
+	/// </summary>
+	public static string Customer() {
+		List<string> set = new List<string>();
 		foreach(FieldInfo flag in typeof(LoadLevel).GetFields(BindingFlags.Public | BindingFlags.Static)) {
 			if((bool)flag.GetValue(null)) {
-				return "scene First\ncustomer " + flag.Name + "\n";
+				set.Add(flag.Name);
 			}
 		}
-		return "scene First\n";
+		return string.Join(",", set);
 	}
 
 	/// <summary>

@@ -1,20 +1,15 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class CustomerTests {
-	static string Customer() {
-		return string.Join(",", Game.Flags().Where(flag => (bool)flag.GetValue(null)).Select(flag => flag.Name));
-	}
-
 	[Fact]
 	public void OneCustomerIsChosenAtTheStartAndStaysIntoBaking() {
 		Game.Start(null);
-		string chosen = Customer();
+		string chosen = Play.Customer();
 		Assert.Single(chosen.Split(','));
 		Game.PlayTo("toppings");
 		Assert.Equal("Baking", Application.loadedLevelName);
-		Assert.Equal(chosen, Customer());
+		Assert.Equal(chosen, Play.Customer());
 	}
 
 	[Theory]
@@ -30,7 +25,7 @@ public class CustomerTests {
 		Assert.Equal(0, Game.Scale("btnReplay").x);
 		Game.Do("touch eater mold/heart", "touch eater mold/flower", "touch eater mold/spare", "touch eater mold/star", "touch eater mold/circle", "touch eater mold/triangle", "wait 5.1");
 		Assert.Equal(0.6f, Game.Scale("btnReplay").x);
-		Assert.Equal(customer, Customer());
+		Assert.Equal(customer, Play.Customer());
 	}
 }
 

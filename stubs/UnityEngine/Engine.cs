@@ -84,8 +84,10 @@ namespace UnityEngine {
 					((Component)obj).gameObject.components.Remove((Component)obj);
 				}
 			}
-			destroyed.Clear();
-			timers.RemoveAll(timer => !objects.Contains(timer.owner.gameObject) || !timer.owner.gameObject.components.Contains(timer.owner));
+			if(destroyed.Count > 0) {
+				destroyed.Clear();
+				timers.RemoveAll(timer => !objects.Contains(timer.owner.gameObject) || !timer.owner.gameObject.components.Contains(timer.owner));
+			}
 			if(levelToLoad != null) {
 				string level = levelToLoad;
 				levelToLoad = null;
