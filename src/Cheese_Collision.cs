@@ -10,13 +10,12 @@ public class Cheese_Collision : LoadLevel {
 		control = GameObject.FindGameObjectWithTag ("GM").GetComponent<Spa_Control> ();
 		}
 	/// <summary>
-	/// Checked every frame while any cheese is larger than 0.6, so Complete runs again each frame
-	/// and schedules Load_Baking many times.
+	/// Checked every frame; count keeps Complete to the first frame that a cheese is larger than 0.6.
 	/// </summary>
 	void Update(){
 		foreach(GameObject cheese in Cheese)
 		{
-			if (cheese.transform.localScale.x > 0.6f) {
+			if (count == 0 && cheese.transform.localScale.x > 0.6f) {
 				Debug.Log("Fuck");
 				Complete();
 			}
@@ -81,6 +80,7 @@ public class Cheese_Collision : LoadLevel {
 		}
 	}
 	void Complete(){
+		count++;
 		control.intMouse = intMouse;
 		control.intButton = intButton;
 		GameObject sp1 = GameObject.Find("Object_5").transform.FindChild("sp1").gameObject;

@@ -13,21 +13,25 @@ public class Knife_Collision : MonoBehaviour {
 	public Sprite[] Tomato;
 	public int count_tomato;
 	public GameObject pref_tomato;
+	bool first_tomato;
 
 	public GameObject _onion; //onion
 	public Sprite[] Onion;
 	public int count_onion;
 	public GameObject pref_onion;
+	bool first_onion;
 
 	public GameObject _mint; //mint
 	public Sprite[] Mint;
 	public int count_mint;
 	public GameObject pref_mint;
+	bool first_mint;
 
 	public GameObject _garlic; //garlic
 	public Sprite[] Garlic;
 	public int count_garlic;
 	public GameObject pref_garlic;
+	bool first_garlic;
 
 	public GameObject d_tomato; //diced tomato
 	public GameObject d_onion; //diced onion
@@ -58,22 +62,24 @@ public class Knife_Collision : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Each check runs every frame while the sprite still matches, so the delayed calls are
-	/// scheduled again on every frame until the swap lands.
+	/// Each check schedules its delayed swap once, on the first frame that the vegetable is shown
+	/// with its starting sprite.
 	/// </summary>
 	void Update () {
 
 		//Change_Sprite
 		if(_tomato.activeSelf) {
 			// Tomato[8] acts as the starting sprite; after one second it is replaced by Tomato[0]
-			// and the collider is turned on, which ends the repeats.
-			if(_tomato.GetComponent<SpriteRenderer>().sprite == Tomato[8]) {
+			// and the collider is turned on.
+			if(!first_tomato && _tomato.GetComponent<SpriteRenderer>().sprite == Tomato[8]) {
+				first_tomato = true;
 				StartCoroutine(Change_Sprite_First());
 			}
 		}
 
 		if(_onion.activeSelf) {
-			if(_onion.GetComponent<SpriteRenderer>().sprite == Onion[0]) {
+			if(!first_onion && _onion.GetComponent<SpriteRenderer>().sprite == Onion[0]) {
+				first_onion = true;
 				// Onion, mint and garlic use index 0 as the starting sprite and index 1 as the
 				// cuttable one, swapped after 0.2 seconds.
 				Invoke("Change_Fisrt_Onion_Sprite", 0.2f);
@@ -81,13 +87,15 @@ public class Knife_Collision : MonoBehaviour {
 		}
 
 		if(_mint.activeSelf) {
-			if(_mint.GetComponent<SpriteRenderer>().sprite == Mint[0]) {
+			if(!first_mint && _mint.GetComponent<SpriteRenderer>().sprite == Mint[0]) {
+				first_mint = true;
 				StartCoroutine(Change_Fisrt_Mint_Sprite());
 			}
 		}
 
 		if(_garlic.activeSelf) {
-			if(_garlic.GetComponent<SpriteRenderer>().sprite == Garlic[0]) {
+			if(!first_garlic && _garlic.GetComponent<SpriteRenderer>().sprite == Garlic[0]) {
+				first_garlic = true;
 				StartCoroutine(Change_Fisrt_Garlic_Sprite());
 			}
 		}

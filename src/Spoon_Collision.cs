@@ -39,7 +39,7 @@ public class Spoon_Collision : MonoBehaviour {
 			unitOpacity = -(fromToFade.x - fromToFade.y) / countCollision;
 		}
 
-		if(count == countCollision) {
+		if(countCollision >= 0 && count >= countCollision) {
 			maskObj_heart.GetComponent<Collider2D>().enabled = false;
 			maskObj_flower.GetComponent<Collider2D>().enabled = false;
 			maskObj_square.GetComponent<Collider2D>().enabled = false;
@@ -113,7 +113,7 @@ public class Spoon_Collision : MonoBehaviour {
 	}
 
 	public void Complete() {
-		// Setting -1 keeps count from matching again, so Complete and sp1's activation run once.
+		// Setting -1 keeps count from reaching it again, so Complete and sp1's activation run once.
 		countCollision = -1;
 		control.intMouse = intMouse;
 		control.intButton = intButton;

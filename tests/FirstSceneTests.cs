@@ -94,7 +94,7 @@ public class FirstSceneTests {
 	public void SlicingCutsTheTomatoInSevenWithItsSpritesTurnAndSlices() {
 		Game.Start("Alicia");
 		Game.PlayTo("knife");
-		Game.Do("wait 3.1");
+		Game.Do("wait 2.1");
 		Assert.Equal("tomato_0", Game.Sprite("fruit/tomato"));
 		string[] cut = { "touch knife/collision fruit/tomato", "wait 0.2" };
 		Game.Do(cut);
@@ -164,7 +164,12 @@ public class FirstSceneTests {
 		Assert.Equal(0.25f, Game.Alpha("mask_flower"), 3);
 		Game.Do("stay spoon mask_flower", "stay spoon mask_flower");
 		Assert.False(Game.Active("Object_5/sp1"));
-		Game.Do("stay spoon mask_flower");
+		// Two physics steps in one frame take count past countCollision.
+		Collider2D mask = Game.Get("mask_flower").GetComponent<Collider2D>();
+		Engine.Frame(() => {
+			Game.Get("spoon").SendMessage("OnTriggerStay2D", mask);
+			Game.Get("spoon").SendMessage("OnTriggerStay2D", mask);
+		});
 		Assert.True(Game.Active("Object_5/sp1"));
 		Game.Do("wait 0.1");
 		Assert.False(Game.Active("mouse3"));
