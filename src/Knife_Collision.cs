@@ -9,7 +9,7 @@ public class Knife_Collision : MonoBehaviour {
 
 	public GameObject Obj_3;
 
-	public GameObject _tomato; //toamto
+	public GameObject _tomato; //tomato
 	public Sprite[] Tomato;
 	public int count_tomato;
 	public GameObject pref_tomato;
@@ -36,7 +36,7 @@ public class Knife_Collision : MonoBehaviour {
 	public GameObject d_tomato; //diced tomato
 	public GameObject d_onion; //diced onion
 	public GameObject d_mint; //diced mint
-	public GameObject d_galic; //diced galic
+	public GameObject d_garlic; //diced garlic
 
 	public GameObject Obj_4;
 		
@@ -56,7 +56,7 @@ public class Knife_Collision : MonoBehaviour {
 		d_tomato = GameObject.Find("diced").transform.FindChild("tomato").gameObject;
 		d_onion = GameObject.Find("diced").transform.FindChild("onion").gameObject;
 		d_mint = GameObject.Find("diced").transform.FindChild("mint").gameObject;
-		d_galic = GameObject.Find("diced").transform.FindChild("garlic").gameObject;
+		d_garlic = GameObject.Find("diced").transform.FindChild("garlic").gameObject;
 
 		Obj_4 = GameObject.Find("Object_4");
 	}
@@ -82,21 +82,21 @@ public class Knife_Collision : MonoBehaviour {
 				first_onion = true;
 				// Onion, mint and garlic use index 0 as the starting sprite and index 1 as the
 				// cuttable one, swapped after 0.2 seconds.
-				Invoke("Change_Fisrt_Onion_Sprite", 0.2f);
+				Invoke("Change_First_Onion_Sprite", 0.2f);
 			}
 		}
 
 		if(_mint.activeSelf) {
 			if(!first_mint && _mint.GetComponent<SpriteRenderer>().sprite == Mint[0]) {
 				first_mint = true;
-				StartCoroutine(Change_Fisrt_Mint_Sprite());
+				StartCoroutine(Change_First_Mint_Sprite());
 			}
 		}
 
 		if(_garlic.activeSelf) {
 			if(!first_garlic && _garlic.GetComponent<SpriteRenderer>().sprite == Garlic[0]) {
 				first_garlic = true;
-				StartCoroutine(Change_Fisrt_Garlic_Sprite());
+				StartCoroutine(Change_First_Garlic_Sprite());
 			}
 		}
 	}
@@ -106,7 +106,7 @@ public class Knife_Collision : MonoBehaviour {
 	/// so hits before it appears skip stages; stages past the last one do nothing.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D other) {
-		//ToMato
+		//Tomato
 		if(other.gameObject.tag == "Tomato") {
 			count_tomato += 1;
 			Audio_Knife();
@@ -164,7 +164,7 @@ public class Knife_Collision : MonoBehaviour {
 				if(count_tomato == 7) {
 					_tomato.SetActive(false);
 					Invoke("Destroy_Prefabs", 1.0f);
-					Invoke("Onnion_Enable", 1.2f);
+					Invoke("Onion_Enable", 1.2f);
 					Invoke("Diced_Tomato", 1.0f);
 					Instantiate(pref_tomato, new Vector3(0.38f, -0.92f, 0), Quaternion.identity);
 					Instantiate(pref_tomato, new Vector3(0.69f, -1.37f, 0), Quaternion.identity);
@@ -172,7 +172,7 @@ public class Knife_Collision : MonoBehaviour {
 			}
 		}
 
-		//ON
+		//Onion
 		if(other.gameObject.tag == "Onion") {
 			count_onion += 1;
 			Audio_Knife();
@@ -317,10 +317,10 @@ public class Knife_Collision : MonoBehaviour {
 
 	}
 	//Onion Coroutine
-	void Onnion_Enable() {
+	void Onion_Enable() {
 		_onion.SetActive(true);
 	}
-	void Change_Fisrt_Onion_Sprite() {
+	void Change_First_Onion_Sprite() {
 		_onion.GetComponent<SpriteRenderer>().sprite = Onion[1];
 		_onion.GetComponent<Collider2D>().enabled = true;
 	}
@@ -335,7 +335,7 @@ public class Knife_Collision : MonoBehaviour {
 		yield return new WaitForSeconds (1.2f);
 		_mint.SetActive(true);
 	}
-	IEnumerator Change_Fisrt_Mint_Sprite () {
+	IEnumerator Change_First_Mint_Sprite () {
 		yield return new WaitForSeconds (0.2f);
 		_mint.GetComponent<SpriteRenderer>().sprite = Mint[1];
 		_mint.GetComponent<Collider2D>().enabled = true;
@@ -346,7 +346,7 @@ public class Knife_Collision : MonoBehaviour {
 		yield return new WaitForSeconds (1.2f);
 		_garlic.SetActive(true);
 	}
-	IEnumerator Change_Fisrt_Garlic_Sprite () {
+	IEnumerator Change_First_Garlic_Sprite () {
 		yield return new WaitForSeconds (0.2f);
 		_garlic.GetComponent<SpriteRenderer>().sprite = Garlic[1];
 		_garlic.GetComponent<Collider2D>().enabled = true;
@@ -367,7 +367,7 @@ public class Knife_Collision : MonoBehaviour {
 	}
 
 	void Diced_Garlic () {
-		d_galic.SetActive(true);
+		d_garlic.SetActive(true);
 		// Showing a step means an x scale of 1; the Object scripts poll that value, so this hides
 		// Object_3 and starts Object_4.
 		Obj_4.transform.localScale = new Vector3(1, 1, 1);
