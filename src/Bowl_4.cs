@@ -10,10 +10,10 @@ public class Bowl_4 : MonoBehaviour {
 	public Spa_Control control;
 	void Start(){
 		control = GameObject.FindGameObjectWithTag ("GM").GetComponent<Spa_Control> ();
-		Invoke ("Comolete", 1f);
+		Invoke ("Complete", 1f);
 	}
 	void Update(){}
-	void Comolete(){
+	void Complete(){
 		control.intButton = intButton;
 		control.intMouse = intMouse;
 	}

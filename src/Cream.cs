@@ -36,9 +36,9 @@ public class Cream : MonoBehaviour {
 			t3.gameObject.GetComponent<Collider2D>().enabled = true;
 		}
 		
-		// arrow2 appears 0.7 s after the tap. The method is named as a string, so renaming aoow
+		// arrow2 appears 0.7 s after the tap. The method is named as a string, so renaming Arrow
 		// silently stops this.
-		Invoke("aoow",0.7f);
+		Invoke("Arrow",0.7f);
 
 		// The flags are checked independently, so every flag that is true gets cream. Each tap
 		// adds another cream copy.
@@ -76,7 +76,7 @@ public class Cream : MonoBehaviour {
 		}
 	}
 
-	void aoow(){
+	void Arrow(){
 		GameObject ar2;
 		ar2 = GameObject.Find("complete").transform.FindChild("arrow2").gameObject;
 		ar2.SetActive ((true));
