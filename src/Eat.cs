@@ -29,41 +29,41 @@ public class Eat : MonoBehaviour {
 			StartCoroutine (Replay ());
 
 			if(LoadLevel.Alicia){
-				GameObject sm8 = GameObject.Find("alicia_eat");
-				sm8.GetComponent<AudioSource>().Play ();
+				GameObject eat = GameObject.Find("alicia_eat");
+				eat.GetComponent<AudioSource>().Play ();
 				// The Invoke strings must match the smile method names exactly.
 				Invoke("Alicia_smile",4.0f);
 			}
 
 
 			if(LoadLevel.Calista){
-				GameObject sm9 = GameObject.Find("calista_eat");
-				sm9.GetComponent<AudioSource>().Play ();
+				GameObject eat = GameObject.Find("calista_eat");
+				eat.GetComponent<AudioSource>().Play ();
 				Invoke("Calista_smile",4.0f);
 			}
 
 
 			if(LoadLevel.Bradley){
-				GameObject sm3 = GameObject.Find("bradley_eat");
-				sm3.GetComponent<AudioSource>().Play ();
+				GameObject eat = GameObject.Find("bradley_eat");
+				eat.GetComponent<AudioSource>().Play ();
 				Invoke("Bradley_smile",4.0f);
 			}
 
 			if(LoadLevel.Daniel){
-				GameObject sm4 = GameObject.Find("daniel_eat");
-				sm4.GetComponent<AudioSource>().Play ();
+				GameObject eat = GameObject.Find("daniel_eat");
+				eat.GetComponent<AudioSource>().Play ();
 				Invoke("Daniel_smile",4.0f);
 			}
 
 			if(LoadLevel.Fred){
-				GameObject sm5 = GameObject.Find("fred_eat");
-				sm5.GetComponent<AudioSource>().Play ();
+				GameObject eat = GameObject.Find("fred_eat");
+				eat.GetComponent<AudioSource>().Play ();
 				Invoke("Fred_smile",4.0f);
 			}
 
 			if(LoadLevel.Hina){
-				GameObject sm6 = GameObject.Find("hina_eat");
-				sm6.GetComponent<AudioSource>().Play ();
+				GameObject eat = GameObject.Find("hina_eat");
+				eat.GetComponent<AudioSource>().Play ();
 				Invoke("Hina_smile",3.5f);
 			}
 
@@ -91,32 +91,32 @@ public class Eat : MonoBehaviour {
 	}
 
 	void Alicia_smile(){
-		GameObject eat2 = GameObject.Find ("alicia_smile");
-		eat2.GetComponent<AudioSource> ().Play ();
+		GameObject smile = GameObject.Find ("alicia_smile");
+		smile.GetComponent<AudioSource> ().Play ();
 	}
 
 	void Calista_smile(){
-		GameObject eat2 = GameObject.Find ("calista_smile");
-		eat2.GetComponent<AudioSource> ().Play ();
+		GameObject smile = GameObject.Find ("calista_smile");
+		smile.GetComponent<AudioSource> ().Play ();
 	}
 
 	void Bradley_smile(){
-		GameObject eat2 = GameObject.Find ("bradley_smile");
-		eat2.GetComponent<AudioSource> ().Play ();
+		GameObject smile = GameObject.Find ("bradley_smile");
+		smile.GetComponent<AudioSource> ().Play ();
 	}
 
 	void Daniel_smile(){
-		GameObject eat2 = GameObject.Find ("daniel_smile");
-		eat2.GetComponent<AudioSource> ().Play ();
+		GameObject smile = GameObject.Find ("daniel_smile");
+		smile.GetComponent<AudioSource> ().Play ();
 	}
 
 	void Fred_smile(){
-		GameObject eat2 = GameObject.Find ("fred_smile");
-		eat2.GetComponent<AudioSource> ().Play ();
+		GameObject smile = GameObject.Find ("fred_smile");
+		smile.GetComponent<AudioSource> ().Play ();
 	}
 
 	void Hina_smile(){
-		GameObject eat2 = GameObject.Find ("hina_smile");
-		eat2.GetComponent<AudioSource> ().Play ();
+		GameObject smile = GameObject.Find ("hina_smile");
+		smile.GetComponent<AudioSource> ().Play ();
 	}
 }

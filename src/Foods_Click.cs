@@ -55,23 +55,23 @@ public class Foods_Click : MonoBehaviour {
 				// anything at 0.
 				order++;
 			
-				var trans = Instantiate (food_1.gameObject, this.transform.position, Quaternion.identity) as GameObject;			
-				trans.GetComponent<Renderer> ().sortingLayerName = "Layer3";
-				trans.GetComponent<Renderer> ().sortingOrder = order;
+				var food = Instantiate (food_1.gameObject, this.transform.position, Quaternion.identity) as GameObject;			
+				food.GetComponent<Renderer> ().sortingLayerName = "Layer3";
+				food.GetComponent<Renderer> ().sortingOrder = order;
 				// These checks are not exclusive; if several character flags are true, the last
 				// matching one decides the parent.
 				if(LoadLevel.Alicia==true)
-					trans.transform.parent=heart.transform;
+					food.transform.parent=heart.transform;
 				if(LoadLevel.Calista==true)
-					trans.transform.parent=flower.transform;
+					food.transform.parent=flower.transform;
 				if(LoadLevel.Bradley==true)
-					trans.transform.parent=spare.transform;
+					food.transform.parent=spare.transform;
 				if(LoadLevel.Daniel==true)
-					trans.transform.parent=star.transform;
+					food.transform.parent=star.transform;
 				if(LoadLevel.Fred==true)
-					trans.transform.parent=circle.transform;
+					food.transform.parent=circle.transform;
 				if(LoadLevel.Hina==true)
-					trans.transform.parent=triangle.transform;
+					food.transform.parent=triangle.transform;
 			}
 		}
 
@@ -81,21 +81,21 @@ public class Foods_Click : MonoBehaviour {
 			{
 				order++;
 
-				var trans = Instantiate (food_2.gameObject, this.transform.position, Quaternion.identity) as GameObject;		
-				trans.GetComponent<Renderer> ().sortingLayerName = "Layer3";
-				trans.GetComponent<Renderer> ().sortingOrder = order;
+				var food = Instantiate (food_2.gameObject, this.transform.position, Quaternion.identity) as GameObject;		
+				food.GetComponent<Renderer> ().sortingLayerName = "Layer3";
+				food.GetComponent<Renderer> ().sortingOrder = order;
 				if(LoadLevel.Alicia==true)
-					trans.transform.parent=heart.transform;
+					food.transform.parent=heart.transform;
 				if(LoadLevel.Calista==true)
-					trans.transform.parent=flower.transform;
+					food.transform.parent=flower.transform;
 				if(LoadLevel.Bradley==true)
-					trans.transform.parent=spare.transform;
+					food.transform.parent=spare.transform;
 				if(LoadLevel.Daniel==true)
-					trans.transform.parent=star.transform;
+					food.transform.parent=star.transform;
 				if(LoadLevel.Fred==true)
-					trans.transform.parent=circle.transform;
+					food.transform.parent=circle.transform;
 				if(LoadLevel.Hina==true)
-					trans.transform.parent=triangle.transform;
+					food.transform.parent=triangle.transform;
 			}
 		}
 
@@ -110,13 +110,13 @@ public class Foods_Click : MonoBehaviour {
 					Destroy (child.gameObject);
 				}
 				// Spawned at a fixed spot rather than at the clicked button.
-				var trans = Instantiate (food_3.gameObject, new Vector3(2.08f, 0.77f, 1), Quaternion.identity) as GameObject;	
-				trans.transform.parent = food3.transform;
+				var food = Instantiate (food_3.gameObject, new Vector3(2.08f, 0.77f, 1), Quaternion.identity) as GameObject;	
+				food.transform.parent = food3.transform;
 			}
 		}
 
-		GameObject obj13 = GameObject.Find ("item_add");
-		obj13.GetComponent<AudioSource> ().Play ();
+		GameObject item_add = GameObject.Find ("item_add");
+		item_add.GetComponent<AudioSource> ().Play ();
 			
 	}
 }
