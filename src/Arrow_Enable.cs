@@ -25,11 +25,11 @@ public class Arrow_Enable : MonoBehaviour {
 		// Hide the current guide arrow and show the next one.
 		GameObject ar2;
 		ar2 = GameObject.Find("complete").transform.FindChild("arrow2").gameObject;
-		ar2.SetActive ((false));
+		ar2.SetActive (false);
 
 
 		GameObject ar3;
 		ar3 = GameObject.Find("complete").transform.FindChild("arrow3").gameObject;
-		ar3.SetActive ((true));
+		ar3.SetActive (true);
 	}
 }

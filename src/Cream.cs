@@ -79,6 +79,6 @@ public class Cream : MonoBehaviour {
 	void Arrow(){
 		GameObject ar2;
 		ar2 = GameObject.Find("complete").transform.FindChild("arrow2").gameObject;
-		ar2.SetActive ((true));
+		ar2.SetActive (true);
 	}
 }

@@ -23,7 +23,7 @@ public class Eat : MonoBehaviour {
 		
 		if (other.gameObject.tag == "Mold_2" || other.gameObject.tag == "Food_3") {
 			gameObject.GetComponent<Animator>().Play("eat");
-			other.gameObject.SetActive((false));
+			other.gameObject.SetActive(false);
 
 			// The replay button appears after 5 s, later than the 4 s (Hina 3.5 s) smile delays.
 			StartCoroutine (Replay ());
@@ -69,7 +69,7 @@ public class Eat : MonoBehaviour {
 
 			GameObject ar3;
 			ar3 = GameObject.Find("complete").transform.FindChild("arrow3").gameObject;
-			ar3.SetActive ((false));
+			ar3.SetActive (false);
 
 			
 			

@@ -45,7 +45,7 @@ public class Foods_Click : MonoBehaviour {
 
 	
 	void OnMouseDown () {
-		(this.gameObject.transform.parent).gameObject.SetActive (false);
+		this.gameObject.transform.parent.gameObject.SetActive (false);
 
 		foreach (GameObject food_1 in Food_1) 
 		{
@@ -55,7 +55,7 @@ public class Foods_Click : MonoBehaviour {
 				// anything at 0.
 				order++;
 			
-				var food = Instantiate (food_1.gameObject, this.transform.position, Quaternion.identity) as GameObject;			
+				var food = Instantiate (food_1, this.transform.position, Quaternion.identity) as GameObject;			
 				food.GetComponent<Renderer> ().sortingLayerName = "Layer3";
 				food.GetComponent<Renderer> ().sortingOrder = order;
 				// These checks are not exclusive; if several character flags are true, the last
@@ -81,7 +81,7 @@ public class Foods_Click : MonoBehaviour {
 			{
 				order++;
 
-				var food = Instantiate (food_2.gameObject, this.transform.position, Quaternion.identity) as GameObject;		
+				var food = Instantiate (food_2, this.transform.position, Quaternion.identity) as GameObject;		
 				food.GetComponent<Renderer> ().sortingLayerName = "Layer3";
 				food.GetComponent<Renderer> ().sortingOrder = order;
 				if(LoadLevel.Alicia==true)
@@ -110,7 +110,7 @@ public class Foods_Click : MonoBehaviour {
 					Destroy (child.gameObject);
 				}
 				// Spawned at a fixed spot rather than at the clicked button.
-				var food = Instantiate (food_3.gameObject, new Vector3(2.08f, 0.77f, 1), Quaternion.identity) as GameObject;	
+				var food = Instantiate (food_3, new Vector3(2.08f, 0.77f, 1), Quaternion.identity) as GameObject;	
 				food.transform.parent = food3.transform;
 			}
 		}

@@ -70,7 +70,7 @@ public class Griddle_Cake : MonoBehaviour {
 			}
 
 			if (count_click == 2) {
-				((this.transform.parent).gameObject.GetComponent<AudioSource>()).enabled = true;
+				this.transform.parent.gameObject.GetComponent<AudioSource>().enabled = true;
 				GameObject arrow1 = GameObject.Find ("arrow1");
 				arrow1.SetActive (false);
 				// Turns the collider off so the third click can't happen until Button_Enable turns
