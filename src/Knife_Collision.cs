@@ -299,20 +299,20 @@ public class Knife_Collision : MonoBehaviour {
 	/// </summary>
 	void Destroy_Prefabs() {
 
-		foreach(GameObject pref_tomato in GameObject.FindGameObjectsWithTag("Pref_Tomato")) {
-			Destroy(pref_tomato);
+		foreach(GameObject slice in GameObject.FindGameObjectsWithTag("Pref_Tomato")) {
+			Destroy(slice);
 		}
 
-		foreach(GameObject pref_onion in GameObject.FindGameObjectsWithTag("Pref_Onion")) {
-			Destroy(pref_onion);
+		foreach(GameObject slice in GameObject.FindGameObjectsWithTag("Pref_Onion")) {
+			Destroy(slice);
 		}
 
-		foreach(GameObject pref_mint in GameObject.FindGameObjectsWithTag("Pref_Mint")) {
-			Destroy(pref_mint);
+		foreach(GameObject slice in GameObject.FindGameObjectsWithTag("Pref_Mint")) {
+			Destroy(slice);
 		}
 
-		foreach(GameObject pref_garlic in GameObject.FindGameObjectsWithTag("Pref_Garlic")) {
-			Destroy(pref_garlic);
+		foreach(GameObject slice in GameObject.FindGameObjectsWithTag("Pref_Garlic")) {
+			Destroy(slice);
 		}
 
 	}

@@ -13,8 +13,8 @@ public class Object_5 : MonoBehaviour {
 		// All molds start fully transparent; the one chosen by the LoadLevel flag fades in once
 		// Object_5 is shown.
 		mold = GameObject.FindGameObjectsWithTag("Mold_2");
-		foreach(GameObject mold in mold) {
-			iTween.FadeTo(mold, 0, 0);
+		foreach(GameObject mo in mold) {
+			iTween.FadeTo(mo, 0, 0);
 		}
 
 		Obj_5 = GameObject.Find("Object_5");
@@ -26,35 +26,35 @@ public class Object_5 : MonoBehaviour {
 	/// </summary>
 	void Update () {
 		if(Obj_5.transform.localScale.x == 1) {
-			foreach(GameObject mold in mold) {
+			foreach(GameObject mo in mold) {
 				if(LoadLevel.Bradley) {
-					if(mold.name == "spare") {
-						iTween.FadeTo(mold, 1, 1.5f);
+					if(mo.name == "spare") {
+						iTween.FadeTo(mo, 1, 1.5f);
 					}
 				}
 				if(LoadLevel.Alicia) {
-					if(mold.name == "heart") {
-						iTween.FadeTo(mold, 1, 1.5f);
+					if(mo.name == "heart") {
+						iTween.FadeTo(mo, 1, 1.5f);
 					}
 				}
 				if(LoadLevel.Calista) {
-					if(mold.name == "flower") {
-						iTween.FadeTo(mold, 1, 1.5f);
+					if(mo.name == "flower") {
+						iTween.FadeTo(mo, 1, 1.5f);
 					}
 				}
 				if(LoadLevel.Daniel) {
-					if(mold.name == "star") {
-						iTween.FadeTo(mold, 1, 1.5f);
+					if(mo.name == "star") {
+						iTween.FadeTo(mo, 1, 1.5f);
 					}
 				}
 				if(LoadLevel.Fred) {
-					if(mold.name == "circle") {
-						iTween.FadeTo(mold, 1, 1.5f);
+					if(mo.name == "circle") {
+						iTween.FadeTo(mo, 1, 1.5f);
 					}
 				}
 				if(LoadLevel.Hina) {
-					if(mold.name == "triangle") {
-						iTween.FadeTo(mold, 1, 1.5f);
+					if(mo.name == "triangle") {
+						iTween.FadeTo(mo, 1, 1.5f);
 					}
 				}
 			}
